@@ -1,0 +1,5 @@
+public enum ChannelID
+{
+	Android,
+	AppStore
+}

@@ -1,0 +1,8 @@
+public class FacebookShareItem
+{
+	public string title;
+
+	public string picUrl;
+
+	public string appLink;
+}

@@ -1,0 +1,6 @@
+public class Packet
+{
+	public int packageID;
+
+	public object content;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class UIBase : MonoBehaviour
+{
+	public virtual void AddEventLisenter()
+	{
+	}
+
+	public virtual void RemoveEventLisenter()
+	{
+	}
+}
