@@ -334,7 +334,7 @@ public class LoginPanel : UIBase
 
 	private void RequestConfig()
 	{
-		if (SeverConfig.exchangeItemList.Count > 0)
+		if (!string.IsNullOrEmpty(this.serverSIp))
 		{
 			return;
 		}
@@ -458,6 +458,7 @@ public class LoginPanel : UIBase
 			if (xmlElement.Name == "FaceBookShare")
 			{
 				XmlNodeList childNodes10 = xmlElement.ChildNodes;
+				SeverConfig.listFacebookShareItem.Clear();
 				foreach (XmlNode item10 in childNodes10)
 				{
 					FacebookShareItem facebookShareItem = new FacebookShareItem();
@@ -526,7 +527,7 @@ public class LoginPanel : UIBase
 	private bool CheckIp()
 	{
 		bool result = true;
-		if (string.IsNullOrEmpty(serverSIp) && SeverConfig.exchangeItemList.Count <= 0)
+		if (string.IsNullOrEmpty(serverSIp))
 		{
 			Debug.Log("34343");
 			result = false;

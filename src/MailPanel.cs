@@ -174,6 +174,7 @@ public class MailPanel : UIDialog
 			if (cG_CommonResponse != null && cG_CommonResponse.packetType == 60027)
 			{
 				this.curmailvo.IsTakedAttach = 1u;
+				this.ShowMailContent(this.curmailvo);
 				TipInfo tipInfo = new TipInfo();
 				tipInfo.packType = cG_CommonResponse.packetType;
 				tipInfo.errorCode = 0;

@@ -73,6 +73,11 @@ public class GameTests
 		Login(null, "btnVistorLogin");
 		Assert.True(Until(() => Pane<MainUIPanel>() != null));
 		Assert.Equal("role_" + SystemInfo.deviceUniqueIdentifier, RoleData.GetInstance().RoleId);
+		UIManager.instance.PopAll();
+		UIManager.instance.PushPane(typeof(LoginPanel));
+		Until(() => false, 1);
+		Click("btnVistorLogin");
+		Assert.True(Until(() => Pane<MainUIPanel>() != null));
 	}
 
 	[Fact]
