@@ -309,8 +309,7 @@ public class LoginPanel : UIBase
 	{
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
-			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = new gateproto.CG_CommonErrorResponse();
-			cG_CommonErrorResponse = (p_pkt.content as gateproto.CG_CommonErrorResponse);
+			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
 			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == 62901)
 			{
 				TipInfo tipInfo = new TipInfo();
@@ -368,9 +367,8 @@ public class LoginPanel : UIBase
 		xmlDocument.LoadXml(p_result.ToString());
 		XmlNode xmlNode = xmlDocument.SelectSingleNode("text");
 		XmlNodeList childNodes = xmlNode.ChildNodes;
-		foreach (XmlNode item in childNodes)
+		foreach (XmlElement xmlElement in childNodes)
 		{
-			XmlElement xmlElement = (XmlElement)item;
 			if (xmlElement.Name == "GateServer")
 			{
 				XmlNodeList childNodes2 = xmlElement.ChildNodes;
@@ -504,12 +502,10 @@ public class LoginPanel : UIBase
 		xmlDocument.LoadXml(p_result.ToString());
 		XmlNode xmlNode = xmlDocument.SelectSingleNode("text");
 		XmlNodeList childNodes = xmlNode.ChildNodes;
-		ExchangeItemInfo exchangeItemInfo = null;
 		SeverConfig.exchangeItemList.Clear();
-		foreach (XmlNode item in childNodes)
+		foreach (XmlElement xmlElement in childNodes)
 		{
-			XmlElement xmlElement = (XmlElement)item;
-			exchangeItemInfo = new ExchangeItemInfo();
+			ExchangeItemInfo exchangeItemInfo = new ExchangeItemInfo();
 			exchangeItemInfo.Id = Convert.ToInt32(xmlElement.GetAttribute("id"));
 			Debug.Log("citem.Id" + exchangeItemInfo.Id);
 			exchangeItemInfo.name = xmlElement.GetAttribute("name").ToString();

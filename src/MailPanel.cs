@@ -68,8 +68,7 @@ public class MailPanel : UIDialog
 
 	private void ShowItem()
 	{
-		int num = 0;
-		for (num = 0; num < RoleData.GetInstance().mailList.Count; num++)
+		for (int num = 0; num < RoleData.GetInstance().mailList.Count; num++)
 		{
 			GameObject gameObject = Object.Instantiate(Resources.Load("Prefabs/ui/ItemMail")) as GameObject;
 			gameObject.transform.parent = this.gridContainer.transform;
@@ -122,8 +121,7 @@ public class MailPanel : UIDialog
 
 	private void SetItemSelectedFalse(gateproto.S_SyncMailInfo mailInfo)
 	{
-		int num = 0;
-		for (num = 0; num < this.gridContainer.transform.childCount; num++)
+		for (int num = 0; num < this.gridContainer.transform.childCount; num++)
 		{
 			if (this.gridContainer.transform.GetChild(num).gameObject.GetComponent<ItemMail>().mailVo == mailInfo)
 			{
@@ -134,8 +132,7 @@ public class MailPanel : UIDialog
 
 	private void SetAllSelectedFalse()
 	{
-		int num = 0;
-		for (num = 0; num < this.gridContainer.transform.childCount; num++)
+		for (int num = 0; num < this.gridContainer.transform.childCount; num++)
 		{
 			this.gridContainer.transform.GetChild(num).gameObject.GetComponent<ItemMail>().SetSelected(false);
 		}
@@ -169,8 +166,7 @@ public class MailPanel : UIDialog
 	{
 		if (p_pkt.packageID == Opcodes.CG_CommonResponse_CSRT)
 		{
-			gateproto.CG_CommonResponse cG_CommonResponse = new gateproto.CG_CommonResponse();
-			cG_CommonResponse = (p_pkt.content as gateproto.CG_CommonResponse);
+			gateproto.CG_CommonResponse cG_CommonResponse = p_pkt.content as gateproto.CG_CommonResponse;
 			if (cG_CommonResponse != null && cG_CommonResponse.packetType == 60027)
 			{
 				this.curmailvo.IsTakedAttach = 1u;
@@ -193,8 +189,7 @@ public class MailPanel : UIDialog
 		}
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
-			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = new gateproto.CG_CommonErrorResponse();
-			cG_CommonErrorResponse = (p_pkt.content as gateproto.CG_CommonErrorResponse);
+			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
 			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == 60027)
 			{
 				TipInfo tipInfo2 = new TipInfo();
