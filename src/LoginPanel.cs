@@ -310,7 +310,7 @@ public class LoginPanel : UIBase
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
 			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
-			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == 62901)
+			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == Opcodes.CG_Login_CSQ)
 			{
 				TipInfo tipInfo = new TipInfo();
 				tipInfo.errorCode = 0;

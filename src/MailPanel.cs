@@ -167,7 +167,7 @@ public class MailPanel : UIDialog
 		if (p_pkt.packageID == Opcodes.CG_CommonResponse_CSRT)
 		{
 			gateproto.CG_CommonResponse cG_CommonResponse = p_pkt.content as gateproto.CG_CommonResponse;
-			if (cG_CommonResponse != null && cG_CommonResponse.packetType == 60027)
+			if (cG_CommonResponse != null && cG_CommonResponse.packetType == Opcodes.CG_TakeMailAttach_CSQ)
 			{
 				this.curmailvo.IsTakedAttach = 1u;
 				this.ShowMailContent(this.curmailvo);
@@ -190,7 +190,7 @@ public class MailPanel : UIDialog
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
 			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
-			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == 60027)
+			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == Opcodes.CG_TakeMailAttach_CSQ)
 			{
 				TipInfo tipInfo2 = new TipInfo();
 				tipInfo2.packType = cG_CommonErrorResponse.packetType;
