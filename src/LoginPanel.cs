@@ -189,13 +189,13 @@ public class LoginPanel : UIBase
 			return;
 		}
 		Packet packet = new Packet();
-		gateproto.CG_Login cG_Login = new gateproto.CG_Login();
+		gateproto.CG_Login login = new gateproto.CG_Login();
 		RoleData.GetInstance().AccountId = Account;
-		cG_Login.account = Account;
-		cG_Login.extParam1 = ((int)MonoSingleton<ClientLuancher>.instance.channelId).ToString();
-		cG_Login.extParam2 = param2;
+		login.account = Account;
+		login.extParam1 = ((int)MonoSingleton<ClientLuancher>.instance.channelId).ToString();
+		login.extParam2 = param2;
 		packet.packageID = Opcodes.CG_Login_CSQ;
-		packet.content = cG_Login;
+		packet.content = login;
 		net_manager.getInstance().SendPacket(packet);
 	}
 
@@ -204,12 +204,12 @@ public class LoginPanel : UIBase
 		Debug.Log("RoleData.GetInstance ().RoleId" + RoleData.GetInstance().RoleId);
 		if (string.IsNullOrEmpty(RoleData.GetInstance().RoleId))
 		{
-			gateproto.CG_CreateRole cG_CreateRole = new gateproto.CG_CreateRole();
-			cG_CreateRole.accountid = this.Account;
-			cG_CreateRole.rolename = this.Account;
+			gateproto.CG_CreateRole createRole = new gateproto.CG_CreateRole();
+			createRole.accountid = this.Account;
+			createRole.rolename = this.Account;
 			Packet packet = new Packet();
 			packet.packageID = Opcodes.CG_CreateRole_CSQ;
-			packet.content = cG_CreateRole;
+			packet.content = createRole;
 			net_manager.getInstance().SendPacket(packet);
 		}
 		else
@@ -250,9 +250,9 @@ public class LoginPanel : UIBase
 
 	private void LoginCheck()
 	{
-		WWWForm wWWForm = new WWWForm();
-		wWWForm.AddField("account", this.Account);
-		base.StartCoroutine(SendPost(SeverConfig.LoginCheckUrl, wWWForm));
+		WWWForm form = new WWWForm();
+		form.AddField("account", this.Account);
+		base.StartCoroutine(SendPost(SeverConfig.LoginCheckUrl, form));
 	}
 
 	private IEnumerator SendPost(string _url, WWWForm _wForm)
@@ -309,20 +309,20 @@ public class LoginPanel : UIBase
 	{
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
-			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
-			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == Opcodes.CG_Login_CSQ)
+			gateproto.CG_CommonErrorResponse errorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
+			if (errorResponse != null && errorResponse.packetType == Opcodes.CG_Login_CSQ)
 			{
 				TipInfo tipInfo = new TipInfo();
 				tipInfo.errorCode = 0;
-				tipInfo.param1 = cG_CommonErrorResponse.param1;
-				if (cG_CommonErrorResponse.errorCode == 1011)
+				tipInfo.param1 = errorResponse.param1;
+				if (errorResponse.errorCode == 1011)
 				{
 					OkCanelPanel okCanelPanel = MonoSingleton<UIManager>.instance.PushPane(typeof(OkCanelPanel)) as OkCanelPanel;
 					okCanelPanel.SetContent(MonoSingleton<ConfigDataManager>.instance.GetLanguageStrById("ui_1032").Replace("{0}", SeverConfig.ServiceMail));
 				}
 				else
 				{
-					tipInfo.str = MonoSingleton<ConfigDataManager>.instance.GetLanguageStrById("errcode_" + cG_CommonErrorResponse.errorCode).Replace("{0}", cG_CommonErrorResponse.param1);
+					tipInfo.str = MonoSingleton<ConfigDataManager>.instance.GetLanguageStrById("errcode_" + errorResponse.errorCode).Replace("{0}", errorResponse.param1);
 					MonoSingleton<ScrollTipBarMananger>.instance.Enqueue(tipInfo);
 				}
 			}
@@ -355,8 +355,8 @@ public class LoginPanel : UIBase
 		}
 		else
 		{
-			OkCanelPanel okCanelPanel2 = MonoSingleton<UIManager>.instance.PushPane(typeof(OkCanelPanel)) as OkCanelPanel;
-			okCanelPanel2.SetContent(p_result.ToString());
+			OkCanelPanel okCanelPanel = MonoSingleton<UIManager>.instance.PushPane(typeof(OkCanelPanel)) as OkCanelPanel;
+			okCanelPanel.SetContent(p_result.ToString());
 		}
 	}
 
@@ -549,9 +549,9 @@ public class LoginPanel : UIBase
 		this.ShowLanguageTxt();
 	}
 
-	private void SetLoadTipActive(bool p)
+	private void SetLoadTipActive(bool active)
 	{
-		this.LoadTipGO.SetActive(p);
+		this.LoadTipGO.SetActive(active);
 	}
 
 	private IEnumerator ShowLoadTipDelay()

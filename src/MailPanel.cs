@@ -42,8 +42,8 @@ public class MailPanel : UIDialog
 	{
 		Packet packet = new Packet();
 		packet.packageID = Opcodes.CG_QueryMail_CSQ;
-		gateproto.CG_QueryMail cG_QueryMail = new gateproto.CG_QueryMail();
-		packet.content = cG_QueryMail;
+		gateproto.CG_QueryMail queryMail = new gateproto.CG_QueryMail();
+		packet.content = queryMail;
 		net_manager.getInstance().SendPacket(packet);
 	}
 
@@ -68,17 +68,17 @@ public class MailPanel : UIDialog
 
 	private void ShowItem()
 	{
-		for (int num = 0; num < RoleData.GetInstance().mailList.Count; num++)
+		for (int i = 0; i < RoleData.GetInstance().mailList.Count; i++)
 		{
 			GameObject gameObject = Object.Instantiate(Resources.Load("Prefabs/ui/ItemMail")) as GameObject;
 			gameObject.transform.parent = this.gridContainer.transform;
 			gameObject.transform.localScale = Vector3.one;
 			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.GetComponent<ItemMail>().ShowData(RoleData.GetInstance().mailList[num]);
-			if (num == 0)
+			gameObject.GetComponent<ItemMail>().ShowData(RoleData.GetInstance().mailList[i]);
+			if (i == 0)
 			{
 				gameObject.GetComponent<ItemMail>().SetSelected(true);
-				this.ShowMailContent(RoleData.GetInstance().mailList[num]);
+				this.ShowMailContent(RoleData.GetInstance().mailList[i]);
 			}
 		}
 		this.gridContainer.GetComponent<UIGrid>().Reposition();
@@ -114,33 +114,33 @@ public class MailPanel : UIDialog
 		if (p_mailvo != null)
 		{
 			this.SetAllSelectedFalse();
-			this.SetItemSelectedFalse(p_mailvo);
+			this.SetItemSelected(p_mailvo);
 			this.ShowMailContent(p_mailvo);
 		}
 	}
 
-	private void SetItemSelectedFalse(gateproto.S_SyncMailInfo mailInfo)
+	private void SetItemSelected(gateproto.S_SyncMailInfo mailInfo)
 	{
-		for (int num = 0; num < this.gridContainer.transform.childCount; num++)
+		for (int i = 0; i < this.gridContainer.transform.childCount; i++)
 		{
-			if (this.gridContainer.transform.GetChild(num).gameObject.GetComponent<ItemMail>().mailVo == mailInfo)
+			if (this.gridContainer.transform.GetChild(i).gameObject.GetComponent<ItemMail>().mailVo == mailInfo)
 			{
-				this.gridContainer.transform.GetChild(num).gameObject.GetComponent<ItemMail>().SetSelected(true);
+				this.gridContainer.transform.GetChild(i).gameObject.GetComponent<ItemMail>().SetSelected(true);
 			}
 		}
 	}
 
 	private void SetAllSelectedFalse()
 	{
-		for (int num = 0; num < this.gridContainer.transform.childCount; num++)
+		for (int i = 0; i < this.gridContainer.transform.childCount; i++)
 		{
-			this.gridContainer.transform.GetChild(num).gameObject.GetComponent<ItemMail>().SetSelected(false);
+			this.gridContainer.transform.GetChild(i).gameObject.GetComponent<ItemMail>().SetSelected(false);
 		}
 	}
 
-	private void SetattachContainerActive(bool p)
+	private void SetAttachContainerActive(bool active)
 	{
-		this.attachContainer.SetActive(p);
+		this.attachContainer.SetActive(active);
 	}
 
 	private void OnTakeAttach(GameObject go)
@@ -156,9 +156,9 @@ public class MailPanel : UIDialog
 		}
 		Packet packet = new Packet();
 		packet.packageID = Opcodes.CG_TakeMailAttach_CSQ;
-		gateproto.CG_TakeMailAttach cG_TakeMailAttach = new gateproto.CG_TakeMailAttach();
-		cG_TakeMailAttach.mailId = this.curmailvo.mailId.ToString();
-		packet.content = cG_TakeMailAttach;
+		gateproto.CG_TakeMailAttach takeMailAttach = new gateproto.CG_TakeMailAttach();
+		takeMailAttach.mailId = this.curmailvo.mailId.ToString();
+		packet.content = takeMailAttach;
 		net_manager.getInstance().SendPacket(packet);
 	}
 
@@ -166,18 +166,18 @@ public class MailPanel : UIDialog
 	{
 		if (p_pkt.packageID == Opcodes.CG_CommonResponse_CSRT)
 		{
-			gateproto.CG_CommonResponse cG_CommonResponse = p_pkt.content as gateproto.CG_CommonResponse;
-			if (cG_CommonResponse != null && cG_CommonResponse.packetType == Opcodes.CG_TakeMailAttach_CSQ)
+			gateproto.CG_CommonResponse response = p_pkt.content as gateproto.CG_CommonResponse;
+			if (response != null && response.packetType == Opcodes.CG_TakeMailAttach_CSQ)
 			{
 				this.curmailvo.IsTakedAttach = 1u;
 				this.ShowMailContent(this.curmailvo);
 				TipInfo tipInfo = new TipInfo();
-				tipInfo.packType = cG_CommonResponse.packetType;
+				tipInfo.packType = response.packetType;
 				tipInfo.errorCode = 0;
 				SoundKit.instance.playOneShot(Resources.Load("sound/mainuifreegoldsTake") as AudioClip);
-				if (cG_CommonResponse.param1 > 0)
+				if (response.param1 > 0)
 				{
-					tipInfo.str = MonoSingleton<ConfigDataManager>.instance.GetLanguageStrById("ui_1002").Replace("{0}", cG_CommonResponse.param1.ToString());
+					tipInfo.str = MonoSingleton<ConfigDataManager>.instance.GetLanguageStrById("ui_1002").Replace("{0}", response.param1.ToString());
 				}
 				else
 				{
@@ -189,13 +189,13 @@ public class MailPanel : UIDialog
 		}
 		if (p_pkt.packageID == Opcodes.CG_CommonErrorResponse_CSRT)
 		{
-			gateproto.CG_CommonErrorResponse cG_CommonErrorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
-			if (cG_CommonErrorResponse != null && cG_CommonErrorResponse.packetType == Opcodes.CG_TakeMailAttach_CSQ)
+			gateproto.CG_CommonErrorResponse errorResponse = p_pkt.content as gateproto.CG_CommonErrorResponse;
+			if (errorResponse != null && errorResponse.packetType == Opcodes.CG_TakeMailAttach_CSQ)
 			{
-				TipInfo tipInfo2 = new TipInfo();
-				tipInfo2.packType = cG_CommonErrorResponse.packetType;
-				tipInfo2.errorCode = cG_CommonErrorResponse.errorCode;
-				MonoSingleton<ScrollTipBarMananger>.instance.Enqueue(tipInfo2);
+				TipInfo tipInfo = new TipInfo();
+				tipInfo.packType = errorResponse.packetType;
+				tipInfo.errorCode = errorResponse.errorCode;
+				MonoSingleton<ScrollTipBarMananger>.instance.Enqueue(tipInfo);
 			}
 			return PACKET_HANDLE_STAT.PACKET_HANDLED;
 		}
